@@ -61,6 +61,10 @@ namespace aldaDor
 			g.ReleaseHdc(hDC);   
 			gScreen.ReleaseHdc(hScreenDC);       
 
+			// Mono's libgdiplus neither flips nor rotates a bitmap that a Graphics has drawn on
+			// correctly, so a copy of the screenshot is transformed.
+			screenBitmap = (Bitmap) screenBitmap.Clone();
+
 			setupScreenSaver();
 		}
 
@@ -299,13 +303,12 @@ namespace aldaDor
 			//start the screen saver
 			frmSaver SaverWindow = new frmSaver();
 
-			// The constructor has already made the window visible, and ShowDialog cannot be called
-			// on a form that is visible, so it is hidden again here; ShowDialog then shows it
-			// modally until a key, click or mouse movement closes it.
+			// The constructor has already made the window visible, so it is hidden again here;
+			// Application.Run then shows it until a key, click or mouse movement closes it.
 			SaverWindow.SetBounds(0, 0, 0, 0);
 			SaverWindow.Visible = false;
 
-			SaverWindow.ShowDialog();
+			Application.Run(SaverWindow);
 		}
 	}
 }

@@ -71,7 +71,7 @@ namespace aldaDor
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(aldaDor.frmOptions));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmOptions));
 			this.toolTips = new System.Windows.Forms.ToolTip(this.components);
 			this.linkLabelHomePage = new System.Windows.Forms.LinkLabel();
 			this.btnApply = new System.Windows.Forms.Button();
