@@ -90,8 +90,9 @@ namespace aldaDor.Tests
 				if (ticks == 2)
 				{
 					using (Bitmap grab = new Bitmap(4, 4))
+					using (Graphics g = Graphics.FromImage(grab))
 					{
-						Graphics.FromImage(grab).CopyFromScreen(Screen.PrimaryScreen.Bounds.Width / 4, Screen.PrimaryScreen.Bounds.Height / 4, 0, 0, grab.Size);
+						g.CopyFromScreen(Screen.PrimaryScreen.Bounds.Width / 4, Screen.PrimaryScreen.Bounds.Height / 4, 0, 0, grab.Size);
 						shown = grab.GetPixel(0, 0);
 					}
 				}
