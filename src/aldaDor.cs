@@ -60,6 +60,8 @@ namespace aldaDor
 			BitBlt(hScreenDC, 0, 0, Screen.PrimaryScreen.Bounds.Width,Screen.PrimaryScreen.Bounds.Height, hDC, 0, 0, 0xCC0020);    
 			g.ReleaseHdc(hDC);   
 			gScreen.ReleaseHdc(hScreenDC);       
+			gScreen.Dispose();
+			g.Dispose();
 
 			// Mono's libgdiplus neither flips nor rotates a bitmap that a Graphics has drawn on
 			// correctly, so a copy of the screenshot is transformed.
@@ -194,6 +196,7 @@ namespace aldaDor
 					//the value is missing, it would appear
 					Reg_DisplayMode = "FlipHorizontal";
 				}
+				rkSettings.Close();
 			}
 			else
 			{
@@ -271,7 +274,8 @@ namespace aldaDor
 			{
 				// Only the first two characters are compared, so forms such as "/c:1234" or "/S"
 				// still match. "/p" returns at once, so nothing is drawn for a preview.
-				switch (args[0].ToLower(CultureInfo.InvariantCulture).Trim().Substring(0,2))
+				string arg = args[0].ToLower(CultureInfo.InvariantCulture).Trim();
+				switch (arg.Substring(0,Math.Min(2,arg.Length)))
 				{
 					case "/c":
 						setOptions();
@@ -282,7 +286,7 @@ namespace aldaDor
 						runScreenSaver();
 						break;
 					default :
-						MessageBox.Show("Invalid command line argument :" + args[0].ToLower(CultureInfo.InvariantCulture).Trim().Substring(0,2), "aldaDor Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+						MessageBox.Show("Invalid command line argument :" + arg.Substring(0,Math.Min(2,arg.Length)), "aldaDor Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 						break;
 				}
 			}

@@ -467,6 +467,7 @@ namespace aldaDor
 				ps.EnableRaisingEvents = false;
 				ps.StartInfo.FileName = "msinfo32";
 				ps.Start();
+				ps.Dispose();
 			}
 			catch // if unable to run, display error.
 			{
@@ -653,6 +654,7 @@ namespace aldaDor
 			{
 				try{Reg_DisplayMode = rk.GetValue("DisplayMode").ToString();}
 				catch{Reg_DisplayMode = "FlipHorizontal";}
+				rk.Close();
 			}
 			else
 			{
@@ -663,9 +665,17 @@ namespace aldaDor
 		}
 		private void SetOptions() // Writes the current options to the current registry.
 		{
-			RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\pellevel.com\aldaDor");
-			rk.SetValue("DisplayMode", GetDisplayMode());
-			Reg_DisplayMode = GetDisplayMode();
+			try
+			{
+				RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\pellevel.com\aldaDor");
+				rk.SetValue("DisplayMode", GetDisplayMode());
+				rk.Close();
+				Reg_DisplayMode = GetDisplayMode();
+			}
+			catch // if unable to write, e.g. without administrator rights, display error.
+			{
+				MessageBox.Show("The options could not be saved.", "aldaDor Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 		#endregion
 	}

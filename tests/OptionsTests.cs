@@ -71,6 +71,48 @@ namespace aldaDor.Tests
 			});
 		}
 
+		[Test]
+		public void ApplyThatTheRegistryRefusesWarnsAndStaysUnsaved()
+		{
+			// A file where the key's folder goes refuses the write, as HKLM does to a user
+			// without administrator rights.
+			Store(null);
+			string keyFolder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), "LocalMachine/software/pellevel.com/aldador");
+			System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(keyFolder));
+			System.IO.File.WriteAllText(keyFolder, "");
+			try
+			{
+				WithDialog(delegate(frmOptions options)
+				{
+					string warning = null;
+					Timer dismiss = new Timer();
+					dismiss.Interval = 200;
+					dismiss.Tick += delegate
+					{
+						foreach (Form form in Application.OpenForms)
+							if (form != options)
+							{
+								warning = form.Text;
+								form.Close();
+								dismiss.Stop();
+								return;
+							}
+					};
+					dismiss.Start();
+
+					Find<RadioButton>(options, "radioButton2").Checked = true;
+					Find<Button>(options, "btnApply").PerformClick();
+					dismiss.Stop();
+					Assert.AreEqual("aldaDor Warning", warning);
+					Assert.IsTrue(Find<Button>(options, "btnApply").Enabled, "the change is still unsaved");
+				});
+			}
+			finally
+			{
+				System.IO.File.Delete(keyFolder);
+			}
+		}
+
 		[TestCase(null)]
 		[TestCase("")]
 		public void MissingSettingLoadsFlipHorizontalAndTheLicenceIsListed(string stored)
