@@ -275,7 +275,8 @@ namespace aldaDor
 				// Only the first two characters are compared, so forms such as "/c:1234" or "/S"
 				// still match. "/p" returns at once, so nothing is drawn for a preview.
 				string arg = args[0].ToLower(CultureInfo.InvariantCulture).Trim();
-				switch (arg.Substring(0,Math.Min(2,arg.Length)))
+				arg = arg.Substring(0,Math.Min(2,arg.Length));
+				switch (arg)
 				{
 					case "/c":
 						setOptions();
@@ -286,7 +287,7 @@ namespace aldaDor
 						runScreenSaver();
 						break;
 					default :
-						MessageBox.Show("Invalid command line argument :" + arg.Substring(0,Math.Min(2,arg.Length)), "aldaDor Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+						MessageBox.Show("Invalid command line argument :" + arg, "aldaDor Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 						break;
 				}
 			}
