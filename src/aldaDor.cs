@@ -38,7 +38,7 @@ namespace aldaDor
 			InitializeComponent();
 
 			//capture the entire screen
-			IntPtr hDC = CreateDC("DISPLAY",(string) null, (string) null,IntPtr.Zero);
+			IntPtr hDC = CreateDC("DISPLAY",null, null,IntPtr.Zero);
 			Graphics g = Graphics.FromHdc(hDC);
 			Graphics gScreen;
 			IntPtr hScreenDC;
