@@ -18,8 +18,8 @@ namespace aldaDor
 		private System.Windows.Forms.Label lblError;
 		string Reg_DisplayMode;
 		
-		// the bitmap to be displayed in the form
 		bool IsActive;
+		// the bitmap to be displayed in the form
 		private Bitmap screenBitmap;
 
 		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
